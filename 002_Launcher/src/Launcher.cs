@@ -323,6 +323,28 @@ namespace Launcher
             return string.Format("{0:f2}B", downloadSize);
         }
 
+        //本地游戏文件列表的文件名
+        public static string getFileListName()
+        {
+            return Launcher.Properties.Resources.FileJson;
+        }
+        //服务器游戏文件列表的文件名
+        public static string getFileListServerName()
+        {
+            return Launcher.Properties.Resources.FileListServer;
+        }
+    }
+
+    public class UtilityHash
+    {
+        //流的md5码，小写十六进制
+        public static string GetMD5Hash(Stream stream)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "").ToLowerInvariant();
+            }
+        }
     }
 
 
@@ -813,6 +835,18 @@ namespace Launcher.MainView
         {
             string launcher = doc["launcher"].ToString();
             return doc["hash"].ToString();
+        }
+    }
+}
+
+namespace Launcher.NetworkThing
+{
+    class Info
+    {
+        //服务器上启动器版本文件的地址
+        public static string getXmlFileFromUrl()
+        {
+            return Launcher.Properties.Resources.UrlLocation + Launcher.Properties.Resources.XmlFile;
         }
     }
 }

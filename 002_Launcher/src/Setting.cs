@@ -100,7 +100,7 @@ namespace Launcher
 
         private void btn_localFile_Click(object sender, EventArgs e)
         {
-            string dir = Application.StartupPath + "\\";
+            string dir = Application.StartupPath + Path.DirectorySeparatorChar;
             ExplorerFile(dir);
         }
         /// <summary>
@@ -174,10 +174,10 @@ namespace Launcher
             if (_gameVer == null)
             {
                 string file_path = Application.StartupPath + "/";
-                string file_path2 = file_path + Utils.getFileListName();
+                string file_path2 = file_path + Utility.getFileListName();
                 if (!File.Exists(file_path2))
                 {
-                    file_path2 = file_path + Utils.getFileListServerName();
+                    file_path2 = file_path + Utility.getFileListServerName();
                 }
                 SerializeFileJson.ReadLocalJsonFile(file_path2, out _gameVer);
             }
