@@ -46,6 +46,7 @@ namespace Launcher.Tests
         {
             _server.Kill();
             Utility.DirectoryDelete(Folder);
+            Utility.DirectoryDelete(TestEnv.WorkFolder);
         }
     }
 
@@ -69,9 +70,11 @@ namespace Launcher.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        public static readonly string WorkFolder = StubServer.Folder + "-work";
+
         public static string TempFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(WorkFolder, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }
