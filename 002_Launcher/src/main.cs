@@ -75,11 +75,7 @@ namespace Launcher
         {
             string newPath = Path.Combine(Path.GetDirectoryName(launcherPath), Path.GetFileNameWithoutExtension(launcherPath) + "_new.exe");
             DownloadFile(XmlParser.getLauncherUrl(), newPath, 1, 1);
-            string hash;
-            using (var file = File.OpenRead(newPath))
-            {
-                hash = UtilityHash.GetMD5Hash(file);
-            }
+            string hash = SerializeFileJson.GetHashValue(newPath).hash;
             if (hash != XmlParser.getHash())
             {
                 File.Delete(newPath);

@@ -67,8 +67,7 @@ namespace Launcher.Tests
             File.Copy(TestEnv.ProgramFolder + "Updater.exe", served, true);
             JObject version = JObject.Parse(original);
             version["launcherVersion"]["launcher"] = "9.9.9.9";
-            using (var file = File.OpenRead(served))
-                version["launcherVersion"]["hash"] = hash(UtilityHash.GetMD5Hash(file));
+            version["launcherVersion"]["hash"] = hash(SerializeFileJson.GetHashValue(served).hash);
             File.WriteAllText(versionFile, version.ToString());
             try
             {
