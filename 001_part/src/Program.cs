@@ -21,12 +21,14 @@ internal class Program
             System.Threading.Thread.Sleep(1000); // Wait for 1 second
         }
         // Try to replace the old executable with the new one
+        bool replaced = false;
         for (int i = 0; i < 3; i++) // Retry 3 times
         {
             try
             {
-                System.IO.File.Delete(oldExePath);
-                System.IO.File.Move(tempExePath, oldExePath);
+                // Replaced in one step, so the old executable stays when the new one can't be moved.
+                System.IO.File.Replace(tempExePath, oldExePath, null);
+                replaced = true;
                 break;
             }
             catch (System.IO.IOException)
@@ -34,7 +36,11 @@ internal class Program
                 System.Threading.Thread.Sleep(2000); // Wait for 2 seconds before retrying
             }
         }
-        // Runs even when all three attempts failed.
+        if (!replaced)
+        {
+            Console.WriteLine("Update failed: " + oldExePath + " could not be replaced with " + tempExePath);
+        }
+        // When all three attempts failed, this starts the old executable again.
         System.Diagnostics.Process.Start(oldExePath); // Restart the main process
     }
     private static bool IsProcessOpen(string name)

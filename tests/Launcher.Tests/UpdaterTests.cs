@@ -18,7 +18,7 @@ namespace Launcher.Tests
         }
 
         [Fact]
-        public void Updater_ReplacesOldWithNewAndStartsIt()
+        public void Updater_ReplacesOldWithNewAndStartsIt_OrKeepsOldWhenNewIsMissing()
         {
             Assert.StartsWith("Usage: Updater.exe", RunUpdater("only-one"));
 
@@ -33,6 +33,12 @@ namespace Launcher.Tests
             Assert.Equal(File.ReadAllBytes(TestEnv.ProgramFolder + "Updater.exe"), File.ReadAllBytes(oldExe));
             // Old.exe is now a copy of the Updater: started again without arguments, it prints the usage line.
             Assert.StartsWith("Usage: Updater.exe", output);
+
+            // A missing new file leaves the old one in place and starts it again.
+            output = RunUpdater("\"" + oldExe + "\" \"" + newExe + "\"");
+            Assert.Equal(File.ReadAllBytes(TestEnv.ProgramFolder + "Updater.exe"), File.ReadAllBytes(oldExe));
+            Assert.StartsWith("Update failed", output);
+            Assert.Contains("Usage: Updater.exe", output);
         }
     }
 }
