@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
+using Newtonsoft.Json;
 
 namespace Launcher
 {
@@ -49,11 +50,10 @@ namespace Launcher
                     break;
 
                 case 1://用户设置
-                    // This is the object SettingData itself holds, not a copy. Checkbox edits
-                    // therefore change what GetSetingParams and GetSppedLimit return before
-                    // anything is saved. Each time this tab is selected, unsaved edits are
-                    // replaced by the stored values.
-                    _params = SettingData.Instance().ReadSettingJson();
+                    // A copy of the object SettingData holds, so checkbox edits change what
+                    // GetSetingParams and GetSppedLimit return only once they are saved. Each time
+                    // this tab is selected, unsaved edits are replaced by the stored values.
+                    _params = JsonConvert.DeserializeObject<SettingParams>(JsonConvert.SerializeObject(SettingData.Instance().ReadSettingJson()));
                     // Setting Checked raises CheckedChanged only when the value changes. Those
                     // handlers write back into _params, and the self-start handler registers or
                     // unregisters autostart straight away.

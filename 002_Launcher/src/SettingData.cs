@@ -34,7 +34,7 @@ namespace Launcher
         }
 
         /// <summary>
-        /// Replaces the whole file with the serialized settings.
+        /// Replaces the whole file with the serialized settings, which become the held ones.
         /// </summary>
         public void WriteSettingJson(SettingParams setParams)
         {
@@ -43,6 +43,7 @@ namespace Launcher
             file_path += _settingPath;
 
             File.WriteAllText(file_path, str);
+            _params = JsonConvert.DeserializeObject<SettingParams>(str);
         }
         /// <summary>
         /// When the file is missing, this returns the previously held object, which holds defaults

@@ -40,7 +40,7 @@ namespace Launcher.Tests
         }
 
         [Fact]
-        public void UserTab_ShowsStoredValuesKeepsPairsOppositeAndSaves()
+        public void UserTab_ShowsStoredValuesKeepsPairsOppositeSavesAndDiscards()
         {
             File.WriteAllText(TestEnv.ProgramFolder + "Setting.txt", "{\"SelfStart\":0,\"QuitPop\":1,\"SpeedLimit\":300,\"GameStartQuit\":0,\"CloseFlag\":0}");
             Setting setting = OpenSetting(1);
@@ -60,6 +60,7 @@ namespace Launcher.Tests
             TestEnv.Find<Button>(setting, "btn_save").PerformClick();
 
             Assert.True(setting.IsDisposed);
+            Assert.Equal(1, SettingData.Instance().GetSetingParams().CloseFlag);
             SettingParams saved = JsonConvert.DeserializeObject<SettingParams>(File.ReadAllText(TestEnv.ProgramFolder + "Setting.txt"));
             Assert.Equal(new ushort[] { 0, 0, 512, 1, 1 }, new[] { saved.SelfStart, saved.QuitPop, saved.SpeedLimit, saved.GameStartQuit, saved.CloseFlag });
 
@@ -68,6 +69,10 @@ namespace Launcher.Tests
             Assert.False(TestEnv.Find<CheckBox>(setting, "checkBox_SpeedLimit").Checked);
             TestEnv.Find<Button>(setting, "btn_save").PerformClick();
             Assert.Equal(0, SettingData.Instance().ReadSettingJson().SpeedLimit);
+
+            using (setting = OpenSetting(1))
+                TestEnv.Find<CheckBox>(setting, "checkBox_CloseMini").Checked = true;
+            Assert.Equal(1, SettingData.Instance().GetSetingParams().CloseFlag);
         }
 
         [Fact]
