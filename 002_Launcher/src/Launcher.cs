@@ -459,7 +459,7 @@ namespace Launcher
             version = ObjFile.version;
             foreach (FileDetail item in tempLst)
             {
-                if (!temp.ContainsKey(item.hash))
+                if (!temp.ContainsKey(item.name))
                 {
                     temp.Add(item.name, item);
                 }

@@ -84,6 +84,16 @@ namespace Launcher.Tests
         }
 
         [Fact]
+        public void NameDictionary_KeepsTheFirstOfTwoEntriesWithOneName()
+        {
+            string list = Path.Combine(TestEnv.TempFolder(), "list.json");
+            File.WriteAllText(list, "{\"version\":\"3\",\"fileLst\":[{\"name\":\"a.dat\",\"hash\":\"11\",\"len\":1},{\"name\":\"a.dat\",\"hash\":\"22\",\"len\":1}]}");
+            string version;
+            var dict = SerializeFileJson.GetNameDictByJsonFile(list, out version, true);
+            Assert.Equal("11", Assert.Single(dict).Value.hash);
+        }
+
+        [Fact]
         public void MissingServerFile_DownloadFailsVisiblyAndWritesNoLocalList()
         {
             File.Move(Served("Data/atlas.dat"), Served("atlas.dat.away"));
