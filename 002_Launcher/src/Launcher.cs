@@ -722,6 +722,7 @@ namespace Launcher.MainView
                 R_run = R_local.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run");
             }
             R_run.SetValue("MELRORELLauncher", exePath + " -autorun");
+            R_run.Close();
         }
 
         /// <summary> 
@@ -736,6 +737,7 @@ namespace Launcher.MainView
                 R_run = R_local.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run");
             }
             R_run.DeleteValue("MELRORELLauncher", false);
+            R_run.Close();
         }
     }
 
