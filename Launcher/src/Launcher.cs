@@ -50,10 +50,10 @@ namespace Launcher
             logTimer.Elapsed += OnLogSaveEvent;
             logTimer.AutoReset = true;
             logTimer.Enabled = true;
-            var logPath2 = GetCurrentLogFilePath();
-            if (File.Exists(logPath2))
+            var logFilePath = GetCurrentLogFilePath();
+            if (File.Exists(logFilePath))
             {
-                File.Delete(logPath2);
+                File.Delete(logFilePath);
             }
         }
         public static void StopLogTimer()
@@ -83,9 +83,9 @@ namespace Launcher
                 else
                 {
                    
-                    var methodInfo = (frames[i].GetMethod());
+                    var methodInfo = frames[i].GetMethod();
                     var type = methodInfo.ReflectedType;
-                    StackTraceStrBuilder.AppendFormat("    {0}:{1} ({2}:{3})\n", type != null ? type.FullName : null, frames[i].GetMethod().Name, frames[i].GetFileName(), frames[i].GetFileLineNumber());
+                    StackTraceStrBuilder.AppendFormat("    {0}:{1} ({2}:{3})\n", type != null ? type.FullName : null, methodInfo.Name, frames[i].GetFileName(), frames[i].GetFileLineNumber());
                 }
             }
             return StackTraceStrBuilder.ToString();
@@ -135,9 +135,9 @@ namespace Launcher
                     {
                         File.AppendAllLines(str, logItemsToSave.ToArray());
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        LauncherLog.Error("exception writing to log file: " + ex2.ToString());
+                        LauncherLog.Error("exception writing to log file: " + ex.ToString());
                     }
                 }
             }
@@ -179,10 +179,9 @@ namespace Launcher
     {
         public static string ReadFileTxt(string filePath)
         {
-            var filepath = filePath;
-            if (File.Exists(filepath))
+            if (File.Exists(filePath))
             {
-                return File.ReadAllText(filepath);
+                return File.ReadAllText(filePath);
             }
             return null;
         }
@@ -429,12 +428,11 @@ namespace Launcher
         //把一个json文件解析成对象
         public static VersionFile ReadJsonFile(string jsonPath, bool isFull = false)
         {
-            string filepath = jsonPath;
-            if (!File.Exists(filepath))
+            if (!File.Exists(jsonPath))
             {
                 return null;
             }
-            return JsonConvert.DeserializeObject<VersionFile>(Launcher.Utility.ReadFileTxt(filepath));
+            return JsonConvert.DeserializeObject<VersionFile>(Launcher.Utility.ReadFileTxt(jsonPath));
         }
 
 
@@ -472,13 +470,12 @@ namespace Launcher
         /// </summary>
         public static Dictionary<string, FileDetail> ReadLocalJsonFile(string jsonPath, out string version)
         {
-            string filepath = jsonPath;
             version = string.Empty;
-            if (!File.Exists(filepath))
+            if (!File.Exists(jsonPath))
             {
                 return null;
             }
-            var obj= JsonConvert.DeserializeObject<VersionFile>(Launcher.Utility.ReadFileTxt(filepath)); 
+            var obj= JsonConvert.DeserializeObject<VersionFile>(Launcher.Utility.ReadFileTxt(jsonPath)); 
             var temp = new Dictionary<string, FileDetail>();
             List<FileDetail> tempLst = obj.fileLst;
             version = obj.version;

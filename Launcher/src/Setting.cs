@@ -174,12 +174,12 @@ namespace Launcher
             if (_gameVer == null)
             {
                 string file_path = Application.StartupPath + "/";
-                string file_path2 = file_path + Utility.getFileListName();
-                if (!File.Exists(file_path2))
+                string list_path = file_path + Utility.getFileListName();
+                if (!File.Exists(list_path))
                 {
-                    file_path2 = file_path + Utility.getFileListServerName();
+                    list_path = file_path + Utility.getFileListServerName();
                 }
-                SerializeFileJson.ReadLocalJsonFile(file_path2, out _gameVer);
+                SerializeFileJson.ReadLocalJsonFile(list_path, out _gameVer);
             }
             label_gamever.Text = _gameVer;
         }
